@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Teamcenter.Soa.Client
 {
-    public class TccsEnvInfoTests
+    public class EnvironmentRegistryTests
     {
         private static readonly String FORMAT_SSO = "{0,-16} {1,-80} {2,-15} {3,16}";
 
