@@ -182,8 +182,7 @@ namespace Teamcenter.Soa.Client
             System.Collections.ArrayList envs = Connection.getEnvironments();
             foreach (Environment env in envs)
             {
-                TccsEnvInfo envInfo = new TccsEnvInfo(env);
-                tccsEnvs.Add(envInfo);
+                tccsEnvs.Add(new TccsEnvInfo(env));
             }
             // Empty when nothing is registered, never null.
             return tccsEnvs;
@@ -203,8 +202,7 @@ namespace Teamcenter.Soa.Client
             {
                 throw new TSPException("The Teamcenter environment '" + name + "' does not exist in TCCS.");
             }
-            TccsEnvInfo envInfo = new TccsEnvInfo(env);
-            return envInfo;
+            return new TccsEnvInfo(env);
 
         }
 
@@ -234,9 +232,8 @@ namespace Teamcenter.Soa.Client
             str += "\n";
             for (int i = 0; i < envs.Count; i++)
             {
-                TccsEnvInfo envInfo = envs[i];
                 // Rows are numbered from 1, so the first environment is shown as "  1: ".
-                str += String.Format("{0,3}: ", (i + 1)) + envInfo.ToString() + "\n";
+                str += String.Format("{0,3}: ", (i + 1)) + envs[i].ToString() + "\n";
             }
             return str;
         }
